@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DetailStatueRightController : LayoutController
+{
+	GameManager gameManager;
+    static Dictionary<string, GameObject> roomGO = new Dictionary<string, GameObject>();
+
+	/// <summary>
+	/// Same layout as the left statue close-up: a close button and no flag-driven images.
+	/// </summary>
+	public override System.Collections.IEnumerator OnActiveLayout()
+	{
+        UserData.isDetail = true;
+        ObjectController.GetAllGameObject (gameObject);
+		roomGO = ObjectController.ObjectGO;
+
+        ObjectController.HideDictionary ();
+
+        gameManager = GameObject.Find ("GameManager").GetComponent<GameManager>();
+        gameManager.SetArrow ("");
+
+        ClickEvent.SetOnClickEvent (roomGO ["ButtonBatsu"], () => { 
+            gameManager.HideDetail ();
+            Sound.PlaySE ("pyoko");
+        });
+
+        ChangeImagesByFlag ();
+		yield return null;
+	}
+
+    void ChangeImagesByFlag() {
+        
+    }
+}

@@ -1,0 +1,22 @@
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType
+    {
+        CustomTemplate,
+    }
+}
+
+namespace GoogleMobileAds.Api
+{
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown is 0, so default(Gender) is Unknown.
+        /// </summary>
+        Unknown = 0,
+        Male,
+        Female
+    }
+}
