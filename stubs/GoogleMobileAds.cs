@@ -1,0 +1,18 @@
+// Stand-in for the Google Mobile Ads types that the game's interfaces name: not its code.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest
+    {
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message;
+    }
+
+    public class CustomNativeEventArgs : EventArgs
+    {
+    }
+}
