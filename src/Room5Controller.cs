@@ -150,11 +150,10 @@ public class Room5Controller : LayoutController
         GetItemInk();
     }
 
-    /// <summary>
-    /// The ink item has no effect here beyond refreshing the images.
-    /// </summary>
     private void GetItemInk()
     {
+        gameManager.GetItem(6); //タコの墨をゲットする
+        UserData.SetFlag("GetItemInk", true);
         ChangeImagesByFlag();
     }
 
