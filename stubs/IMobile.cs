@@ -6,21 +6,15 @@ public class IMobileSdkAdsUnityPlugin
     public enum AdType
     {
         Banner,
-        BigBanner,
-        MediumRectangle,
     }
 
     public enum AdAlignPosition
     {
         Left,
-        Center,
-        Right,
     }
 
     public enum AdValignPosition
     {
-        Top,
-        Middle,
         Bottom,
     }
 

@@ -25,11 +25,6 @@ namespace UnityEngine
         {
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
-        }
     }
 
     public struct Color
@@ -73,11 +68,9 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
-        public bool isPlaying { get; private set; }
 
         public void Play()
         {
-            isPlaying = true;
             Debug.Log("AudioSource.Play " + clip.name + (loop ? " (loop)" : ""));
         }
 
@@ -88,7 +81,6 @@ namespace UnityEngine
 
         public void Stop()
         {
-            isPlaying = false;
             Debug.Log("AudioSource.Stop" + (clip != null ? " " + clip.name : ""));
         }
     }

@@ -42,8 +42,6 @@ namespace UnityEngine.EventSystems
 {
     public enum EventTriggerType
     {
-        PointerEnter,
-        PointerExit,
         PointerDown,
         PointerUp,
         PointerClick,
@@ -66,7 +64,7 @@ namespace UnityEngine.EventSystems
 
         public class Entry
         {
-            public EventTriggerType eventID = EventTriggerType.PointerEnter;
+            public EventTriggerType eventID;
             public TriggerEvent callback = new TriggerEvent();
         }
 
