@@ -16,7 +16,7 @@ public class TapTextSetting : MonoBehaviour
 
     /// <summary>
     /// Entries used for every language other than Japanese. It holds only QuestClear and
-    /// QuestFailure, so looking up any other ID in that case throws KeyNotFoundException.
+    /// QuestFailure; any other ID takes the Japanese entry.
     /// </summary>
     public Dictionary<string, TapTextSettingBase> tapTextSetting_Overseas;
 
@@ -512,8 +512,8 @@ public class TapTextSetting : MonoBehaviour
         tapTextData.id = textID;
 
         // This is an exact, case-sensitive match. Any other value, including null, selects the
-        // overseas table.
-        if (Initializer.language == "Japanese") {
+        // overseas table, unless it lacks the ID.
+        if (Initializer.language == "Japanese" || !tapTextSetting_Overseas.ContainsKey(textID)) {
             // Fields are copied one by one and each access repeats the lookup, so a missing key
             // fails on the first of them.
             tapTextData.roomNumber = tapTextSetting[textID].roomNumber;

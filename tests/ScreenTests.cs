@@ -197,6 +197,8 @@ public class ScreenTests
         Boot(false, "en_US.UTF-8");
         UserData.SetFlag("TutorialFinish");
         Tap("ButtonContinue");
+        Tap("DoorClose");
+        Assert.Equal("鍵がかかっている", Text("TapText"));
         game = GameObject.Find("GameManager").GetComponent<GameManager>();
         game.ChangeRoom(3);
         Tap("QuestPanel", "ButtonOK");
