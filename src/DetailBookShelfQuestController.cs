@@ -27,7 +27,7 @@ public class DetailBookShelfQuestController : LayoutController
     /// Solved when slot i holds book i, for example 1, 2, 3, 4.
     /// </summary>
     private int[] correctAnswer = new int[5] { 0, 1, 2, 3, 4 }; //1〜4の順番が正解。
-    private bool isEpual = true; //答えがあっているかの判定。保存された回答を映したアンサーと、正しい回答を映したコレクトアンサーが同じかどうか。
+    private bool isEqual = true; //答えがあっているかの判定。保存された回答を映したアンサーと、正しい回答を映したコレクトアンサーが同じかどうか。
 
     public override IEnumerator OnActiveLayout()
     {
@@ -128,7 +128,7 @@ public class DetailBookShelfQuestController : LayoutController
         if (!selectBook) return;
         selectBookTF.localPosition = new Vector3(selectBookTF.localPosition.x, -35, selectBookTF.localPosition.z);
         selectBook = false;
-        isEpual = true;
+        isEqual = true;
     }
 
     private void OnClickSelectBook(int _buttonNumber)
@@ -143,8 +143,8 @@ public class DetailBookShelfQuestController : LayoutController
 
     private void OnClickChangeBook(int _buttonNumber)
     {
-        // isEpual is reset before each swap because AnswerCheck only ever clears it.
-        isEpual = true;
+        // isEqual is reset before each swap because AnswerCheck only ever clears it.
+        isEqual = true;
         changeBookNumber = _buttonNumber; //もう一つ選んだ本ナンバー
         changeBookAnswer = answer[changeBookNumber]; //もう一つ選んだ本の答え
         selectBook = false; //上に集まれているフラグをオフにする
@@ -176,11 +176,11 @@ public class DetailBookShelfQuestController : LayoutController
 
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
-        if (!isEpual) //答えが正解値と違うのなら
+        if (!isEqual) //答えが正解値と違うのなら
         {
             return;
         }

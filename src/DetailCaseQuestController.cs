@@ -15,7 +15,7 @@ public class DetailCaseQuestController : LayoutController
     /// Slot 0 is a fixed 0 on both sides; the digits must be 8, 3, 4, 2.
     /// </summary>
     private int[] correctAnswer = new int[5] { 0, 8, 3, 4, 2 };
-    private bool isEpual = true;
+    private bool isEqual = true;
     public override IEnumerator OnActiveLayout()
     {
         UserData.isDetail = true;
@@ -74,7 +74,7 @@ public class DetailCaseQuestController : LayoutController
             UserData.SetCaseQuestAnswer(i, 0);
             roomGO["Panel_" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("DetailCaseQuest_Number" + UserData.GetCaseQuestAnswer(i)); //スプライトを変更する。
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     private void SetImage()
@@ -109,12 +109,12 @@ public class DetailCaseQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual) //答えが正解値と違うのなら
+        if (!isEqual) //答えが正解値と違うのなら
         {
             gameManager.ShowTapText("QuestFailure");
             // A wrong code resets all four panels to 0 and clears the saved digits.

@@ -17,7 +17,7 @@ public class DetailSafeQuestController : LayoutController
     /// The required press sequence is 4, 1, 3, 2, 4.
     /// </summary>
     private int[] correctAnswer = new int[6] { 0, 4, 1, 3, 2, 4 }; //最初の0は花の正解値
-    private bool isEpual = true;
+    private bool isEqual = true;
     public override IEnumerator OnActiveLayout()
     {
         UserData.isDetail = true;
@@ -66,7 +66,7 @@ public class DetailSafeQuestController : LayoutController
         {
             UserData.SetSafeQuestAnswer(i, 0);
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     private void OnClickButton(int _buttonNumber)
@@ -98,12 +98,12 @@ public class DetailSafeQuestController : LayoutController
 
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual) //答えが正解値と違うのなら
+        if (!isEqual) //答えが正解値と違うのなら
         {
             gameManager.ShowTapText("QuestFailure");
             Reset();

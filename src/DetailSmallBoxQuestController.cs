@@ -20,7 +20,7 @@ public class DetailSmallBoxQuestController : LayoutController
     /// <summary>
     /// Starts true and is reset to true only in Reset; the check clears it on the first mismatch.
     /// </summary>
-    private bool isEpual = true;
+    private bool isEqual = true;
 
     public override IEnumerator OnActiveLayout()
     {
@@ -96,7 +96,7 @@ public class DetailSmallBoxQuestController : LayoutController
 
 
         }
-        isEpual = true;
+        isEqual = true;
     }
 
     private void SetImage()
@@ -145,12 +145,12 @@ public class DetailSmallBoxQuestController : LayoutController
         {
             if (!correctAnswer[i].Equals(answer[i]))
             {
-                isEpual = false;
+                isEqual = false;
                 break;
             }
         }
 
-        if (!isEpual)
+        if (!isEqual)
         {
             gameManager.ShowTapText("QuestFailure");
             // A wrong answer clears every saved digit back to 0.

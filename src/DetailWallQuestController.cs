@@ -15,7 +15,7 @@ public class DetailWallQuestController : LayoutController
 	/// must be lit.
 	/// </summary>
 	private readonly bool[] correctAnswer = new bool[7] { false, false, true, false, true, false, true };
-	private bool isEpual = true;
+	private bool isEqual = true;
 	private static Dictionary<string, GameObject> roomGO = new Dictionary<string, GameObject>();
 
 
@@ -92,7 +92,7 @@ public class DetailWallQuestController : LayoutController
 			roomGO["Panel_" + i].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}
 		SetImage();
-		isEpual = true;
+		isEqual = true;
 	}
 
 
@@ -141,17 +141,17 @@ public class DetailWallQuestController : LayoutController
 	/// </summary>
 	private void AnswerCheck()
 	{
-		isEpual = true;
+		isEqual = true;
 		// The check is all or nothing: any one mismatch fails the whole pattern.
 		for (int i = 0; i <= answer.Length - 1; i++)
 		{
 			if (!correctAnswer[i].Equals(answer[i]))
 			{
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
-		if (!isEpual)
+		if (!isEqual)
 		{
 			gameManager.ShowTapText("QuestFailure");
 			Reset();

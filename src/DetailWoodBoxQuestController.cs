@@ -19,7 +19,7 @@ public class DetailWoodBoxQuestController : LayoutController
 	/// </summary>
 	private readonly int[] panelCorrectAnswer = new int[] { 0, 1, 4, 3 };
 	private readonly int[] buttonCorrectAnswer = new int[] { 0, 4, 2, 5 };
-	private bool isEpual = true;
+	private bool isEqual = true;
 	private static Dictionary<string, GameObject> roomGO = new Dictionary<string, GameObject>();
 
 	#region LayoutController
@@ -200,7 +200,7 @@ public class DetailWoodBoxQuestController : LayoutController
 			UserData.SetWoodBoxQuestAnswer("Button", i, 1);
 			roomGO["Button_" + i].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite2.GetSprite("DetaliBoxQuest_Button" + UserData.GetWoodBoxQuestAnswer("Button", i));
 		}
-		isEpual = true;
+		isEqual = true;
 	}
 
 
@@ -290,27 +290,27 @@ public class DetailWoodBoxQuestController : LayoutController
 		{
 			return;
 		}
-		// isEpual is not reset to true before these loops; only Reset sets it back after a
+		// isEqual is not reset to true before these loops; only Reset sets it back after a
 		// failure.
 		for (int i = 0; i <= panelAnswer.Length - 1; i++)
 		{
 			if (!panelCorrectAnswer[i].Equals(panelAnswer[i]))
 			{
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
 		// The button check runs even if a panel already failed, but its result can only keep
-		// isEpual false.
+		// isEqual false.
 		for (int i = 0; i <= buttonAnswer.Length - 1; i++)
 		{
 			if (!buttonCorrectAnswer[i].Equals(buttonAnswer[i]))
 			{
-				isEpual = false;
+				isEqual = false;
 				break;
 			}
 		}
-		if (!isEpual)
+		if (!isEqual)
 		{
 			gameManager.ShowTapText("QuestFailure");
 			Reset();
