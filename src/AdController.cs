@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class AdController : MonoBehaviour
 {
-    private static int adViewId = new int();
+    private static int adViewId = 0;
     private string ironSourceAppKey = "YOUR_IRONSOURCE_APP_KEY";
 
     // キュー（ここに追加された順で処理される）

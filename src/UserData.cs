@@ -15,15 +15,14 @@ public class UserData : MonoBehaviour {
 	//フラグを取得 達成ならtrue
 	public static bool GetFlag(string progress)
 	{
-		// Concatenating with an empty string leaves the key equal to progress, so flags share one
-		// namespace with every other PlayerPrefs key.
-		return GetBool(""+progress,false);
+		// The key is progress itself, so flags share one namespace with every other PlayerPrefs key.
+		return GetBool(progress,false);
 	}
 
 	//フラグを書き込む 達成ならtrue
 	public static void SetFlag(string progress,bool flag = true)
 	{
-		SetBool (""+ progress, flag);
+		SetBool (progress, flag);
 	}
 
 	//キーで指定された値（ｉｎｔ型）を、引数で指定された変数に格納する
@@ -150,10 +149,10 @@ public class UserData : MonoBehaviour {
 
 
 	//ブール値をPlayerPrefs.GetIntで扱う
-	private static	bool GetBool(string key, bool defalutValue)
+	private static	bool GetBool(string key, bool defaultValue)
 	{
 		// Stores true as 1 and false as 0; any other stored int reads as false.
-		int value = PlayerPrefs.GetInt(key, (defalutValue) ? 1 : 0);
+		int value = PlayerPrefs.GetInt(key, (defaultValue) ? 1 : 0);
 		return value == 1;
 	}
 	//ブール値をPlayerPrefs.SetIntで扱う
