@@ -199,12 +199,10 @@ public class Room6Controller : LayoutController
         if (UserData.GetFlag("ChangeRose"))
         {
             // バラの画像を変更
-            Sprite Room6_Rose2 = GameManager.atlasSprite3.GetSprite("Room6_Rose2");
-            roomGO["Rose"].GetComponent<SpriteRenderer>().sprite = Room6_Rose2;
+            roomGO["Rose"].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("Room6_Rose2");
 
             //Room6_Vase2花壺に置いた状態を表示
-            Sprite Room6_Vase2 = GameManager.atlasSprite3.GetSprite("Room6_Vase2");
-            roomGO["Vase"].GetComponent<SpriteRenderer>().sprite = Room6_Vase2;
+            roomGO["Vase"].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("Room6_Vase2");
         }
 
         //クリスタルのバラ（ミニ）を手に入れているか

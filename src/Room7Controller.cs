@@ -164,8 +164,7 @@ public class Room7Controller : LayoutController
         // ランプ使用後
         if (UserData.GetFlag("UseItemLamp"))
         {
-            Sprite Room7_DoorBack2 = GameManager.atlasSprite3.GetSprite("Room7_DoorBack2");
-            roomGO["DoorBack"].GetComponent<SpriteRenderer>().sprite = Room7_DoorBack2;
+            roomGO["DoorBack"].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("Room7_DoorBack2");
 
             roomGO["DoorMother"].SetActive(false);
             roomGO["MotherFukidashi2"].SetActive(false);
@@ -189,8 +188,7 @@ public class Room7Controller : LayoutController
         // ポスター使用後
         if (UserData.GetFlag("UseItemPoster"))
         {
-            Sprite Room7_DoorBack3 = GameManager.atlasSprite3.GetSprite("Room7_DoorBack3");
-            roomGO["DoorBack"].GetComponent<SpriteRenderer>().sprite = Room7_DoorBack3;
+            roomGO["DoorBack"].GetComponent<SpriteRenderer>().sprite = GameManager.atlasSprite3.GetSprite("Room7_DoorBack3");
         }
 
         // 白猫移動済み
