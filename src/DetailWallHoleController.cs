@@ -166,13 +166,13 @@ public class DetailWallHoleController : LayoutController
         roomGO["Still"].GetComponent<SpriteRenderer>().DOFade(0, 1.5f);
 
         // Waits 0.2 s longer than the 1.5 s fade, so Still is hidden only after it has faded out.
-        Invoke(nameof(StillFadeOutafter), 1.7f);
+        Invoke(nameof(StillFadeOutAfter), 1.7f);
     }
 
     /// <summary>
     /// フェード後に矢印処理
     /// </summary>
-    private void StillFadeOutafter()
+    private void StillFadeOutAfter()
     {
         //矢印を非表示
         gameManager.SetArrow("");

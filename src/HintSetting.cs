@@ -163,7 +163,7 @@ public class HintSetting : MonoBehaviour {
 	public Dictionary<int, HintSettingBase> GetHintDataList(int page)
 	{
 		//1ページに表示する数は7
-		int pPage = 7 * (page - 1) + 1;
+		int firstHintID = 7 * (page - 1) + 1;
 		Dictionary<int, HintSettingBase> hintSettingBase = new Dictionary<int, HintSettingBase>();
 		//言語を取得して一時試的に格納
 		if (Initializer.language == "Japanese") {
@@ -179,7 +179,7 @@ public class HintSetting : MonoBehaviour {
 		Dictionary<int, HintSettingBase> returnHintSettingBase = new Dictionary<int, HintSettingBase>();
 		// Reads at most 7 entries and stops once the key passes the entry count, e.g. page 3 with
 		// 15 hints returns only key 15.
-		for (var i = pPage; i <= pPage + 6 ; i++) {
+		for (var i = firstHintID; i <= firstHintID + 6 ; i++) {
 			if (i > hintSettingBase.Count) {
 				break;
 			}
@@ -192,13 +192,7 @@ public class HintSetting : MonoBehaviour {
 	//ヒントリストのページの最大枚数を返却
 	public static int GetMaxPage()
 	{
-		Dictionary<int, HintSettingBase> hintSettingBase = new Dictionary<int, HintSettingBase>();
-
-		foreach (KeyValuePair<int, HintSettingBase> hint in hintSetting) {
-			hintSettingBase[hint.Key] = hint.Value;
-		}
-
-		int listMax = hintSettingBase.Count;
+		int listMax = hintSetting.Count;
 		if (listMax % 7 == 0) {
 			listMax = listMax / 7;
 		} else {

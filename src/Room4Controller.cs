@@ -39,7 +39,7 @@ public class Room4Controller : LayoutController
             // jewel.
             if (!UserData.GetFlag("OnClickDorpBook"))
             {
-                OnClickDorpBook();
+                OnClickDropBook();
             } else
             {
                 GetItemJewel();
@@ -108,7 +108,7 @@ public class Room4Controller : LayoutController
 
     }
 
-    private void OnClickDorpBook()
+    private void OnClickDropBook()
     {
         UserData.SetFlag("OnClickDorpBook", true);
         ChangeImagesByFlag();
